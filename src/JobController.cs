@@ -1,0 +1,118 @@
+using System;using System.Collections.Generic;using System.Linq;using System.Web;using System.Web.Mvc;using OnlineJobPortal.Models; namespace JobPortal.Controllers
+{
+    public class JobController : Controller
+    {
+        private IJobRepository job;
+        JobPortalEntities7 objEntities = new JobPortalEntities7();
+        public JobController()
+        {
+
+        }
+        public JobController(IJobRepository job)
+        {
+            this.job = job;
+        }
+
+        public ActionResult Home()
+        {
+            var email = Session["email"];
+            if (email != null)
+            {
+                return View();
+            }
+            return View("~/Views/Home/Index.cshtml");
+        }
+        [HttpGet]
+        public ActionResult AddJob()
+        {
+            var email = Session["email"];
+            if (email != null)
+            {
+                ViewBag.userid = Session["userid"];
+                return View();
+            }
+            return View("~/Views/Home/Index.cshtml");
+
+        }
+        [HttpPost]
+        public ActionResult SaveJob(Job jobb)
+        {
+            int id = (int)Session["userid"];
+            jobb.CompanyID = id;
+            jobb.CompanyName = Session["name"].ToString();
+            job.SaveJob(jobb);
+            return RedirectToAction("Home");
+        }
+        public ActionResult EditJob(int id =0)
+        {
+            Job job1 = job.Find_Job_id(id);
+            if (job1 == null)
+            {
+                return HttpNotFound();
+            }
+            ViewBag.category = job1.JobCategory;
+            ViewBag.type = job1.JobType;
+            ViewBag.shift = job1.Shift_Timings;
+            ViewBag.qualifi = job1.Req_Qualification;
+            ViewBag.experi = job1.Req_Experience;
+            return View(job1);
+        }
+         public ActionResult EditJob1()
+         {
+             var email = Session["email"] ;
+             if (email != null)
+             {
+                 var id = Session["userid"];
+                 int ID = (int)id;
+                 ViewBag.jobsData = job.SearchByID(ID);
+                 return View();
+             }
+             return View("~/Views/Home/Index.cshtml");
+         } 
+         [HttpPost]
+        public ActionResult UpdateJob(Job j)
+        {
+            job.UpdateJob(j);
+            return RedirectToAction("Home");
+        }
+
+        [HttpGet]
+        public ActionResult DeleteJob()
+        {
+            var email = Session["email"]; 
+            if (email != null)
+            {
+                var id = Session["userid"];
+                int ID = (int)id;
+                ViewBag.jobsData = job.SearchByID(ID);
+                return View();
+            }
+            return View("~/Views/Home/Index.cshtml");
+        }
+
+        public ActionResult DeleteJob1(int id)
+        {
+            job.DeleteJob(id);
+            return RedirectToAction("Home");
+        }
+        public ActionResult selected()
+        {
+            List<ApplyforJob> applicants = objEntities.ApplyforJobs.ToList();
+            List<String> selected = Request["selectedEmp"].Split(',').ToList<String>();
+            foreach (String id in selected)
+            {
+                foreach (ApplyforJob candidate in applicants)
+                {
+                    if (id.Equals(candidate.ApplyID.ToString()))
+                    {
+                        ApplyforJob application = objEntities.ApplyforJobs.Find(candidate.ApplyID);
+                        application.Status = "Selected";
+                        objEntities.Entry(application).State = System.Data.EntityState.Modified;
+                        objEntities.SaveChanges();
+                    }
+                }
+            }
+            return View();
+        }
+    }
+}

@@ -1,0 +1,133 @@
+using OnlineJobPortal.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace JobPortal.Controllers
+{
+    public class HomeController : Controller
+    {
+        IHomeRepository home;
+        JobPortalEntities7 objEntities = new Models.JobPortalEntities7();
+        public HomeController()
+        {
+         
+        }
+        public HomeController(IHomeRepository h)
+        {
+            home = h;
+        }
+        public ActionResult Index()
+        {
+            
+            return View();
+        }
+
+        public ActionResult VerifyUser(User user)
+        {
+            
+            var x = objEntities.Users.First(u => u.Email == user.Email);
+            var username = user.Email;
+            var password = user.Password;
+
+            bool isValid = home.VerifyUser(username, password);
+            if (isValid == true)
+            {
+                Session.Add("email", user.Email);
+                Session.Add("userid", x.UserId);
+                Session.Add("name", x.Name);
+            }
+            
+            if (isValid == true && (user.Type).Equals("User"))
+                 return RedirectToAction("Home", "User");
+            else if (isValid == true && (user.Type).Equals("Company"))
+                return View("~/Views/Job/Home.cshtml");
+            else
+                return View("Index");
+
+        }
+
+        public JsonResult Search(string search)
+        {
+            var x = objEntities.Jobs.Where(j => j.JobName.Contains(search));
+            var list = x.ToList();
+            var array = new Models.Job[list.Count()];
+            int i = 0;
+            foreach (var y in x)
+            {
+                var xx = y;
+                array[i] = xx;
+                i = i + 1;
+            }
+            return Json(array, JsonRequestBehavior.AllowGet);
+        }
+        public ActionResult Search1()
+        {
+            var xx= Session["email"];
+            if (xx!=null)
+            {
+                string search = Request["search"];
+                var x = objEntities.Jobs.Where(j => j.JobName.Contains(search));
+                ViewBag.x = x.ToList();
+                
+                if (((List<Job>)ViewBag.x).Count != 0)
+                    return View("ViewAll");
+                else
+                    return View("NoSearch");
+
+
+            }
+            else
+            {
+                return RedirectToAction("Index", "Home");
+            }
+        }
+
+        public ActionResult AboutUs()
+        {
+            return View();
+        }
+        public ActionResult Categories()
+        {
+            var  x = Session["email"];
+            if (x != null)
+            {
+                ViewBag.email = x;
+               ViewBag.userid = Session["userid"];
+                return View();
+            }
+            else
+            {
+                return RedirectToAction("Index", "Home");
+            }
+           
+        }
+        public ActionResult ContactUs()
+        {
+            return View();
+        }
+        public ActionResult TopJobs()
+        {
+            return View();
+        }
+        public ActionResult Gallery()
+        {
+            var x = Session["email"];
+            if (x != null)
+            {
+                ViewBag.X = objEntities.Galleries.ToList();
+                return View();
+            }
+             
+            else
+            {
+                return RedirectToAction("Index", "Home");
+            }
+
+            
+
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+
+namespace OnlineJobPortal.Models
+{
+    public class JobRepository : IJobRepository
+    {
+        private JobPortalEntities7 entityObj = new JobPortalEntities7();
+
+        public List<Job> Jobslist()
+        {
+            var jobsData = entityObj.Jobs.ToList();
+            return jobsData;
+        }
+        public void SaveJob(Job job)
+        {
+            var add = entityObj.Jobs;
+            add.Add(job);
+            entityObj.SaveChanges();
+        }
+
+        public Job Find_Job_id(int id)
+        {
+            var jobs = entityObj.Jobs.Find(id);
+            return jobs;
+        }
+
+        public List<Job> SearchByID(int id)
+        {
+            var jobs = entityObj.Jobs.Where(j=>j.CompanyID==id);
+            return jobs.ToList();
+        }
+
+        public void UpdateJob(Job job)
+        {
+            var update = entityObj.Jobs;
+            entityObj.Entry(job).State =System.Data.EntityState.Modified;
+            entityObj.SaveChanges();
+        }
+
+        public void DeleteJob(int id)
+        {
+            var delete = entityObj.Jobs;
+            var jobToDelete = delete.Find(id);
+            delete.Remove(jobToDelete);
+            entityObj.SaveChanges();
+        }
+    }
+}
