@@ -107,7 +107,7 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
                     {
                         ApplyforJob application = objEntities.ApplyforJobs.Find(candidate.ApplyID);
                         application.Status = "Selected";
-                        objEntities.Entry(application).State = System.Data.EntityState.Modified;
+                        objEntities.Entry(application).State = System.Data.Entity.EntityState.Modified;
                         objEntities.SaveChanges();
                     }
                 }

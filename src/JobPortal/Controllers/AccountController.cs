@@ -38,7 +38,7 @@ namespace JobPortal.Controllers
         }
         public ActionResult UploadFile1()
         {
-            Gallery gal = new Models.Gallery();
+            Gallery gal = new Gallery();
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 HttpPostedFileBase uploadedFile = Request.Files[i];

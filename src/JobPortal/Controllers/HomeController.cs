@@ -10,7 +10,7 @@ namespace JobPortal.Controllers
     public class HomeController : Controller
     {
         IHomeRepository home;
-        JobPortalEntities7 objEntities = new Models.JobPortalEntities7();
+        JobPortalEntities7 objEntities = new JobPortalEntities7();
         public HomeController()
         {
          
@@ -28,7 +28,7 @@ namespace JobPortal.Controllers
         public ActionResult VerifyUser(User user)
         {
             
-            var x = objEntities.Users.First(u => u.Email == user.Email);
+            var x = objEntities.Users.FirstOrDefault(u => u.Email == user.Email);
             var username = user.Email;
             var password = user.Password;
 
@@ -51,9 +51,10 @@ namespace JobPortal.Controllers
 
         public JsonResult Search(string search)
         {
+            objEntities.Configuration.ProxyCreationEnabled = false;
             var x = objEntities.Jobs.Where(j => j.JobName.Contains(search));
             var list = x.ToList();
-            var array = new Models.Job[list.Count()];
+            var array = new Job[list.Count()];
             int i = 0;
             foreach (var y in x)
             {

@@ -35,7 +35,7 @@ namespace OnlineJobPortal.Models
         public void UpdateJob(Job job)
         {
             var update = entityObj.Jobs;
-            entityObj.Entry(job).State =System.Data.EntityState.Modified;
+            entityObj.Entry(job).State =System.Data.Entity.EntityState.Modified;
             entityObj.SaveChanges();
         }
 

@@ -1,7 +1,7 @@
 namespace OnlineJobPortal.Models
 {
     using System.Collections.Generic;
-    using System.Data;
+    using System.Data.Entity;
     using System.Linq;
     using System.Web;
 

@@ -1,0 +1,16 @@
+namespace OnlineJobPortal.Models
+{
+    using System;
+    
+    public partial class Reference
+    {
+        public int ReferenceID { get; set; }
+        public Nullable<int> UserID { get; set; }
+        public string Country { get; set; }
+        public string City { get; set; }
+        public string Province { get; set; }
+        public string ReferenceType { get; set; }
+    
+        public virtual User User { get; set; }
+    }
+}
