@@ -19,7 +19,6 @@ start() {
   stop
   mkdir -p $run "$web/images" "$web/Gallery"
   dotnet build "$web" -nologo -v q
-  [ -d "$web/node_modules" ] || npm install --prefix "$web" --no-audit --no-fund
   [ -f "$web/App_Data/JobPortal.db" ] || sqlite3 "$web/App_Data/JobPortal.db" < "$web/App_Data/schema.sql"
   cat > $run/nginx.conf <<CONF
 pid $run/nginx.pid;
