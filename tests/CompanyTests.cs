@@ -53,9 +53,14 @@ public class CompanyTests
     {
         var company = await Visitor.SignedUp("Company");
         var id = await company.PostJob("Doomed job");
+        var kept = await company.PostJob("Kept job");
+        var user = await Visitor.SignedUp("User");
+        await user.Post("/User/Apply", ("ID", id.ToString()));
+        await user.Post("/User/Apply", ("ID", kept.ToString()));
         Assert.Contains($"href=\"/Job/DeleteJob1/{id}\"", await company.Get("/Job/DeleteJob"));
         await company.Get($"/Job/DeleteJob1/{id}");
-        Assert.Equal("0", Visitor.Sql("select count(*) from Job where JobID = @p1", id));
+        Assert.Equal("0|0|1", Visitor.Sql("select (select count(*) from Job where JobID = @p1), " +
+            "(select count(*) from ApplyforJob where JobID = @p1), (select count(*) from ApplyforJob where JobID = @p2)", id, kept));
     }
 
     [Fact]

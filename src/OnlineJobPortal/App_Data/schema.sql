@@ -9,7 +9,7 @@ CREATE TABLE "Academic" (
 );
 CREATE TABLE "ApplyforJob" (
   "ApplyID" integer primary key autoincrement,
-  "JobID" integer references "Job",
+  "JobID" integer references "Job" on delete cascade,
   "UserID" integer references "User",
   "Status" nvarchar
 );
