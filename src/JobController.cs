@@ -37,6 +37,10 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
         [HttpPost]
         public ActionResult SaveJob(Job jobb)
         {
+            if (Session["email"] == null)
+            {
+                return View("~/Views/Home/Index.cshtml");
+            }
             int id = (int)Session["userid"];
             jobb.CompanyID = id;
             jobb.CompanyName = Session["name"].ToString();
@@ -72,7 +76,11 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
          [HttpPost]
         public ActionResult UpdateJob(Job j)
         {
-            job.UpdateJob(j);
+            if (OwnsJob(j.JobID))
+            {
+                j.CompanyID = (int)Session["userid"];
+                job.UpdateJob(j);
+            }
             return RedirectToAction("Home");
         }
 
@@ -92,13 +100,21 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
 
         public ActionResult DeleteJob1(int id)
         {
-            job.DeleteJob(id);
+            if (OwnsJob(id))
+            {
+                job.DeleteJob(id);
+            }
             return RedirectToAction("Home");
         }
         public ActionResult selected()
         {
-            List<ApplyforJob> applicants = objEntities.ApplyforJobs.ToList();
-            List<String> selected = Request["selectedEmp"].Split(',').ToList<String>();
+            if (Session["email"] == null)
+            {
+                return View("~/Views/Home/Index.cshtml");
+            }
+            int companyId = (int)Session["userid"];
+            List<ApplyforJob> applicants = objEntities.ApplyforJobs.Where(a => a.Job.CompanyID == companyId).ToList();
+            List<String> selected = (Request["selectedEmp"] ?? "").Split(',').ToList<String>();
             foreach (String id in selected)
             {
                 foreach (ApplyforJob candidate in applicants)
@@ -113,6 +129,23 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
                 }
             }
             return View();
+        }
+
+        // True when the logged-in company posted the job with this id.
+        private bool OwnsJob(int id)
+        {
+            if (Session["email"] == null)
+            {
+                return false;
+            }
+            int companyId = (int)Session["userid"];
+            return objEntities.Jobs.Any(x => x.JobID == id && x.CompanyID == companyId);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            objEntities.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -18,7 +18,7 @@ public class AccountTests
         Assert.Contains("data-val-equalto=\"Password and Confirm Password donot match\"", form);
         Assert.Contains("data-val-remote-url=\"/Account/CheckUserName\"", form);
         var user = await Visitor.SignedUp("User");
-        Assert.Equal("Name User|secret|User", Visitor.Sql("select Name, Password, Type from User where UserId = @p1", user.Id));
+        Assert.Equal("Name User|secret|User|0312345678", Visitor.Sql("select Name, Password, Type, PhoneNo from User where UserId = @p1", user.Id));
         Assert.Equal("/User/Home", user.Landed);
     }
 
@@ -37,6 +37,8 @@ public class AccountTests
         var company = await Visitor.SignedUp("Company");
         var visitor = new Visitor(followRedirects: false);
         await visitor.Post("/Home/VerifyUser", ("Email", user.Email), ("Password", "secret"), ("Type", "User"));
+        Assert.Equal("/User/Home", visitor.Last.Headers.Location!.OriginalString);
+        await visitor.Post("/Home/VerifyUser", ("Email", user.Email), ("Password", "secret"), ("Type", "Company"));
         Assert.Equal("/User/Home", visitor.Last.Headers.Location!.OriginalString);
         var page = await new Visitor().Post("/Home/VerifyUser", ("Email", company.Email), ("Password", "secret"), ("Type", "Company"));
         Assert.Contains("href=\"/Job/AddJob\"", page);
@@ -64,13 +66,19 @@ public class AccountTests
     public async Task GalleryShowsAnUploadedPictureOnlyToALoggedInUser()
     {
         var user = await Visitor.SignedUp("User");
-        var name = Guid.NewGuid().ToString("N") + ".png";
-        await user.Upload("/Account/UploadFile1", "file", name, []);
-        Assert.Equal("1", Visitor.Sql("select count(*) from Gallery where ImagePath = @p1", name));
+        const string newest = "select ImagePath from Gallery order by ImageID desc limit 1";
+        await user.Upload("/Account/UploadFile1", "file", "photo.png", []);
+        var name = Visitor.Sql(newest);
         Assert.Contains($"src=\"/images/{name}\"", await user.Get("/Home/Gallery"));
         await user.Get("/images/" + name);
         Assert.Equal(new byte[] { 1, 2, 3 }, await user.Last.Content.ReadAsByteArrayAsync());
+        await (await Visitor.SignedUp("User")).Upload("/Account/UploadFile1", "file", "photo.png", []);
+        Assert.NotEqual(name, Visitor.Sql(newest));
         var stranger = new Visitor();
+        await stranger.Upload("/Account/UploadFile1", "file", "stranger.png", []);
+        await user.Upload("/Account/UploadFile1", "file", "page.aspx", []);
+        Assert.Equal("0", Visitor.Sql("select count(*) from Gallery where ImagePath like 'stranger%' or ImagePath like '%.aspx'"));
+        Assert.Empty(Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../src/OnlineJobPortal/images"), "*.aspx"));
         await stranger.Get("/Home/Gallery");
         Assert.Equal("/", stranger.Landed);
     }

@@ -41,6 +41,9 @@ public class CompanyTests
         Assert.Contains("name=\"JobType\" type=\"text\" value=\"Full time\"", form);
         var fields = Visitor.Hidden(form).Concat([("JobName", "New name"), ("JobCategory", "HR"),
             ("JobType", "Part time"), ("Salary", "900")]).ToArray();
+        await new Visitor().Post("/Job/UpdateJob", fields);
+        await (await Visitor.SignedUp("Company")).Post("/Job/UpdateJob", fields);
+        Assert.Equal($"{company.Id}|Old name", Visitor.Sql("select CompanyID, JobName from Job where JobID = @p1", id));
         await company.Post("/Job/UpdateJob", fields);
         Assert.Equal($"{company.Id}|Name Company|New name|HR|Part time|900.0",
             Visitor.Sql("select CompanyID, CompanyName, JobName, JobCategory, JobType, Salary from Job where JobID = @p1", id));
@@ -58,6 +61,9 @@ public class CompanyTests
         await user.Post("/User/Apply", ("ID", id.ToString()));
         await user.Post("/User/Apply", ("ID", kept.ToString()));
         Assert.Contains($"href=\"/Job/DeleteJob1/{id}\"", await company.Get("/Job/DeleteJob"));
+        await new Visitor().Get($"/Job/DeleteJob1/{id}");
+        await (await Visitor.SignedUp("Company")).Get($"/Job/DeleteJob1/{id}");
+        Assert.Equal("1", Visitor.Sql("select count(*) from Job where JobID = @p1", id));
         await company.Get($"/Job/DeleteJob1/{id}");
         Assert.Equal("0|0|1", Visitor.Sql("select (select count(*) from Job where JobID = @p1), " +
             "(select count(*) from ApplyforJob where JobID = @p1), (select count(*) from ApplyforJob where JobID = @p2)", id, kept));
@@ -71,6 +77,9 @@ public class CompanyTests
         for (int i = 0; i < 3; i++)
             await (await Visitor.SignedUp("User")).Post("/User/Apply", ("ID", id.ToString()));
         var applies = Visitor.Sql("select ApplyID from ApplyforJob where JobID = @p1 order by ApplyID", id).Split('\n');
+        await new Visitor().Post("/Job/selected", ("selectedEmp", applies[1]));
+        await (await Visitor.SignedUp("Company")).Post("/Job/selected", ("selectedEmp", applies[1]));
+        Assert.Contains("Applicants selected", await company.Post("/Job/selected"));
         var page = await company.Post("/Job/selected", ("selectedEmp", applies[0]), ("selectedEmp", applies[2]));
         Assert.Contains("Applicants selected", page);
         Assert.Equal("Selected,Pending,Selected",

@@ -22,8 +22,8 @@ public class ResumeTests
         return await user.Post("/Resume/" + action, [.. Visitor.Hidden(form), (field, value)]);
     }
 
-    static Task<string> SaveInfo(Visitor user, string form, string city) =>
-        user.Upload("/Resume/UpdateInfo", "picture", $"{user.Id}.png", [.. Visitor.Hidden(form), ("City", city), ("Gender", "F")]);
+    static Task<string> SaveInfo(Visitor user, string form, string city, string picture = "photo.png") =>
+        user.Upload("/Resume/UpdateInfo", "picture", picture, [.. Visitor.Hidden(form), ("City", city), ("Gender", "F")]);
 
     static string Rows(Visitor user) => string.Join(",", Sections.Select(s => s.Table).Append("PersonalInfo").Select(table =>
         Visitor.Sql($"select count(*) from \"{table}\" where {(table == "PersonalInfo" ? "UserId" : "UserID")} = @p1", user.Id)));
@@ -69,6 +69,10 @@ public class ResumeTests
     {
         var user = await Visitor.SignedUp("User");
         await SaveInfo(user, await user.Get("/Resume/PersonalInformation"), "Multan");
+        var other = await Visitor.SignedUp("User");
+        await SaveInfo(other, await other.Get("/Resume/PersonalInformation"), "Sibi");
+        await SaveInfo(user, await user.Get("/Resume/PersonalInformation"), "Multan", "page.aspx");
+        Assert.Empty(Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../src/OnlineJobPortal/Gallery"), "*.aspx"));
         await Save(user, "Skills", "UpdateSkill", "Skill1", "Welding");
         var page = await user.Get("/Resume/ViewResume");
         Assert.Contains($"src=\"/Gallery/{user.Id}.png\"", page);
@@ -87,10 +91,14 @@ public class ResumeTests
             foreach (var s in Sections)
                 await Save(who, s.Page, s.Action, s.Field, "kept");
         }
-        Assert.Contains($"href=\"/Resume/Delete1/{user.Id}\"", await user.Get("/Resume/DeleteResume"));
-        await user.Get($"/Resume/Delete1/{other.Id}");
+        var page = await user.Get("/Resume/DeleteResume");
+        Assert.Contains($"action=\"/Resume/Delete1/{user.Id}\"", page);
+        await user.Post($"/Resume/Delete1/{other.Id}", Visitor.Hidden(page));
         Assert.Equal("1,1,1,1,1,1,1,1,1", Rows(other));
         await user.Get($"/Resume/Delete1/{user.Id}");
+        await new Visitor().Post($"/Resume/Delete1/{user.Id}");
+        Assert.Equal("1,1,1,1,1,1,1,1,1", Rows(user));
+        await user.Post($"/Resume/Delete1/{user.Id}", Visitor.Hidden(page));
         Assert.Equal("/Resume/ResumeManagement", user.Landed);
         Assert.Equal("0,0,0,0,0,0,0,0,0", Rows(user));
         Assert.Equal("1,1,1,1,1,1,1,1,1", Rows(other));
@@ -102,7 +110,7 @@ public class ResumeTests
         var user = await Visitor.SignedUp("User");
         Assert.Contains("href=\"/Resume/ViewResume\"", await user.Get("/Resume/ResumeinPDF"));
         var stranger = new Visitor();
-        foreach (var page in new[] { "ResumeManagement", "ViewResume", "Skills", $"Delete1/{user.Id}" })
+        foreach (var page in new[] { "ResumeManagement", "ViewResume", "Skills" })
             Assert.Contains("action=\"/Home/VerifyUser\"", await stranger.Get("/Resume/" + page));
         await stranger.Post("/Resume/UpdateSkill", ("UserID", user.Id.ToString()), ("LastUsed", "x"));
         Assert.Equal("0", Visitor.Sql("select count(*) from Skill where UserID = @p1", user.Id));

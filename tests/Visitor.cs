@@ -57,7 +57,7 @@ public class Visitor
     {
         var visitor = new Visitor { Email = $"{Guid.NewGuid():N}@test.io" };
         await visitor.Post("/Account/AddUser", ("Name", "Name " + type), ("Email", visitor.Email),
-            ("Password", "secret"), ("Confirm_Password", "secret"), ("Country", "PK"), ("Type", type));
+            ("Password", "secret"), ("Confirm_Password", "secret"), ("Country", "PK"), ("PhoneNo", "0312345678"), ("Type", type));
         await visitor.Post("/Home/VerifyUser", ("Email", visitor.Email), ("Password", "secret"), ("Type", type));
         visitor.Id = int.Parse(Sql("select UserId from User where Email = @p1", visitor.Email));
         return visitor;

@@ -13,6 +13,7 @@ namespace JobPortal.Controllers
     public class AccountController : Controller
     {
         IAccRepository account;
+        static readonly string[] ImageTypes = { ".jpg", ".jpeg", ".png", ".gif" };
 
         JobPortalEntities7 objEntities = new JobPortalEntities7();
 
@@ -38,16 +39,25 @@ namespace JobPortal.Controllers
         }
         public ActionResult UploadFile1()
         {
-            Gallery gal = new Gallery();
+            if (Session["email"] == null)
+            {
+                return View("~/Views/Home/Index.cshtml");
+            }
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 HttpPostedFileBase uploadedFile = Request.Files[i];
-                string fileName = Path.GetFileName(uploadedFile.FileName);
+                string extension = Path.GetExtension(uploadedFile.FileName).ToLowerInvariant();
+                if (!ImageTypes.Contains(extension))
+                {
+                    continue; //Only pictures are kept
+                }
+                string fileName = Guid.NewGuid().ToString("N") + extension;
                 string path = Path.Combine(Server.MapPath("~/images"), fileName);
                 uploadedFile.SaveAs(path); //File will be saved in the images folder
-                gal.ImagePath = uploadedFile.FileName;
+                Gallery gal = new Gallery();
+                gal.ImagePath = fileName;
+                objEntities.Galleries.Add(gal);
             }
-            objEntities.Galleries.Add(gal);
             objEntities.SaveChanges();
             return View("~/Views/Home/Index.cshtml");
         }
@@ -92,6 +102,12 @@ namespace JobPortal.Controllers
             Session["email"] = null;
             Session["userid"] = null;
             return View("~/Views/Home/Index.cshtml");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            objEntities.Dispose();
+            base.Dispose(disposing);
         }
     }
 

@@ -40,9 +40,9 @@ namespace JobPortal.Controllers
                 Session.Add("name", x.Name);
             }
             
-            if (isValid == true && (user.Type).Equals("User"))
+            if (isValid == true && (x.Type).Equals("User"))
                  return RedirectToAction("Home", "User");
-            else if (isValid == true && (user.Type).Equals("Company"))
+            else if (isValid == true && (x.Type).Equals("Company"))
                 return View("~/Views/Job/Home.cshtml");
             else
                 return View("Index");
@@ -129,6 +129,12 @@ namespace JobPortal.Controllers
 
             
 
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            objEntities.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -186,5 +186,11 @@ namespace JobPortal.Controllers
                 return View("~/Views/Home/Index.cshtml");
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            objEntities.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

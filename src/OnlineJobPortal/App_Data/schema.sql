@@ -118,7 +118,7 @@ CREATE TABLE "User" (
   "Password" nvarchar,
   "Confirm_Password" nvarchar,
   "Address" nvarchar,
-  "PhoneNo" integer,
+  "PhoneNo" nvarchar,
   "Country" nvarchar,
   "Type" nvarchar,
   "Images" nvarchar

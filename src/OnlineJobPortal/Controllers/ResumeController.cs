@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using OnlineJobPortal.Models;
@@ -9,6 +10,7 @@ namespace OnlineJobPortal.Controllers
     public class ResumeController : Controller
     {
         IResumeRepository resume;
+        static readonly string[] ImageTypes = { ".jpg", ".jpeg", ".png", ".gif" };
 
         JobPortalEntities7 objEntities = new JobPortalEntities7();
         public ResumeController()
@@ -103,6 +105,8 @@ namespace OnlineJobPortal.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete1(int id)
         {
             dynamic email = Session["email"];
@@ -168,11 +172,12 @@ namespace OnlineJobPortal.Controllers
 
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
-                    if (Request.Files[i] != null && Request.Files[i].ContentLength > 0)
+                    if (Request.Files[i] != null && Request.Files[i].ContentLength > 0
+                        && ImageTypes.Contains(Path.GetExtension(Request.Files[i].FileName).ToLowerInvariant()))
                     {
 
                         var file = Request.Files[i];
-                        var fileName = Path.GetFileName(file.FileName);
+                        var fileName = userId + Path.GetExtension(file.FileName).ToLowerInvariant();
                         var path = Path.Combine(Server.MapPath("~/Gallery"), fileName);
                         file.SaveAs(path);
                         pInfo.ProfilePicture = fileName;
@@ -607,6 +612,12 @@ namespace OnlineJobPortal.Controllers
         {
            
             return View();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            objEntities.Dispose();
+            base.Dispose(disposing);
         }
 
 

@@ -7,12 +7,14 @@ namespace OnlineJobPortal.Models
         //To save the data into database
         public  void Save(User u)
         {
-            var objentity = new JobPortalEntities7
+            using (var objentity = new JobPortalEntities7
             {
                 //assign user information to the end entity object
                 Users = { u }
-            };
-            objentity.SaveChanges();
+            })
+            {
+                objentity.SaveChanges();
+            }
         }
     }
 }

@@ -9,7 +9,8 @@ namespace OnlineJobPortal.Models
     {
         public bool VerifyUser(string Email,string Password)//Verify user information
         {
-            var objentity = new JobPortalEntities7();
+            using (var objentity = new JobPortalEntities7())
+            {
 
             //Create user object and assign it all the database information
             List<User> userData = objentity.Users.ToList();
@@ -27,6 +28,7 @@ namespace OnlineJobPortal.Models
                 }
             //User not found or password did not match
             return false;
+            }
 
         }
     }

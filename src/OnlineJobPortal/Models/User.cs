@@ -47,11 +47,10 @@ namespace OnlineJobPortal.Models
         public string Address { get; set; }
         
         /// <summary>
-        /// Stored as a nullable int, so values above 2,147,483,647 cannot be held. A 10-digit
-        /// number starting 3 or higher, or any leading zero, is lost.
+        /// Stored as text, so every digit, a leading zero included, is kept as typed.
         /// </summary>
         [DataType(dataType: DataType.PhoneNumber)]
-        public Nullable<int> PhoneNo { get; set; }
+        public string PhoneNo { get; set; }
         public string Country { get; set; }
         /// <summary>
         /// Required, with no allowed values enforced here.
