@@ -78,7 +78,7 @@ public class AccountTests
         await stranger.Upload("/Account/UploadFile1", "file", "stranger.png", []);
         await user.Upload("/Account/UploadFile1", "file", "page.aspx", []);
         Assert.Equal("0", Visitor.Sql("select count(*) from Gallery where ImagePath like 'stranger%' or ImagePath like '%.aspx'"));
-        Assert.Empty(Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../src/OnlineJobPortal/images"), "*.aspx"));
+        Assert.Empty(Directory.GetFiles(Path.Combine(Visitor.WebRoot, "images"), "*.aspx"));
         await stranger.Get("/Home/Gallery");
         Assert.Equal("/", stranger.Landed);
     }

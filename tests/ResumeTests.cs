@@ -61,7 +61,7 @@ public class ResumeTests
         }
         Assert.Equal("Karachi", Visitor.Sql("select group_concat(City) from PersonalInfo where UserId = @p1", user.Id));
         Assert.Equal("1,1,1,1,1,1,1,1,1", Rows(user));
-        Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory, $"../../../../src/OnlineJobPortal/Gallery/{user.Id}.png")));
+        Assert.True(File.Exists(Path.Combine(Visitor.WebRoot, $"Gallery/{user.Id}.png")));
     }
 
     [Fact]
@@ -72,7 +72,7 @@ public class ResumeTests
         var other = await Visitor.SignedUp("User");
         await SaveInfo(other, await other.Get("/Resume/PersonalInformation"), "Sibi");
         await SaveInfo(user, await user.Get("/Resume/PersonalInformation"), "Multan", "page.aspx");
-        Assert.Empty(Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../src/OnlineJobPortal/Gallery"), "*.aspx"));
+        Assert.Empty(Directory.GetFiles(Path.Combine(Visitor.WebRoot, "Gallery"), "*.aspx"));
         await Save(user, "Skills", "UpdateSkill", "Skill1", "Welding");
         var page = await user.Get("/Resume/ViewResume");
         Assert.Contains($"src=\"/Gallery/{user.Id}.png\"", page);

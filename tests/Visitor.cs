@@ -13,8 +13,9 @@ namespace OnlineJobPortal.Tests;
 public class Visitor
 {
     static readonly string Site = Environment.GetEnvironmentVariable("SITE") ?? "http://127.0.0.1:8080";
-    static readonly string Database = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory,
-        "../../../../src/OnlineJobPortal/App_Data/JobPortal.db"));
+    /// <summary>The site's web root, where App_Data and the upload folders are.</summary>
+    public static readonly string WebRoot = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../src/OnlineJobPortal"));
+    static readonly string Database = Path.Combine(WebRoot, "App_Data/JobPortal.db");
 
     readonly HttpClient client;
     public HttpResponseMessage Last = new();
