@@ -14,8 +14,6 @@ namespace OnlineJobPortal.Models
 
             //Create user object and assign it all the database information
             List<User> userData = objentity.Users.ToList();
-            
-            int count=userData.Count;
            
                 foreach(User  user in userData)
                 {

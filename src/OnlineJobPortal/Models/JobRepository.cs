@@ -15,8 +15,7 @@ namespace OnlineJobPortal.Models
         }
         public void SaveJob(Job job)
         {
-            var add = entityObj.Jobs;
-            add.Add(job);
+            entityObj.Jobs.Add(job);
             entityObj.SaveChanges();
         }
 
@@ -34,16 +33,14 @@ namespace OnlineJobPortal.Models
 
         public void UpdateJob(Job job)
         {
-            var update = entityObj.Jobs;
             entityObj.Entry(job).State =System.Data.Entity.EntityState.Modified;
             entityObj.SaveChanges();
         }
 
         public void DeleteJob(int id)
         {
-            var delete = entityObj.Jobs;
-            var jobToDelete = delete.Find(id);
-            delete.Remove(jobToDelete);
+            var jobToDelete = entityObj.Jobs.Find(id);
+            entityObj.Jobs.Remove(jobToDelete);
             entityObj.SaveChanges();
         }
     }

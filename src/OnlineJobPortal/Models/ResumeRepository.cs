@@ -90,8 +90,7 @@ namespace OnlineJobPortal.Models
                     // matching rows, three passes remove three different rows, because First skips
                     // entities already marked deleted only after SaveChanges has removed them.
                     PersonalInfo info = entityObj.PersonalInfoes.First(x => x.UserId == id);
-                    System.Data.Entity.DbSet<PersonalInfo> cinfo = entityObj.PersonalInfoes;
-                    cinfo.Remove(info);
+                    entityObj.PersonalInfoes.Remove(info);
                     // Saved on every pass, so each removal is its own round trip. A failure part
                     // way through keeps the rows already deleted.
                     entityObj.SaveChanges();
@@ -106,8 +105,7 @@ namespace OnlineJobPortal.Models
                 if (item.UserID == id && item.UserID != null)
                 {
                     Academic acad = entityObj.Academics.First(x => x.UserID == id);
-                    System.Data.Entity.DbSet<Academic> cacad = entityObj.Academics;
-                    cacad.Remove(acad);
+                    entityObj.Academics.Remove(acad);
                     entityObj.SaveChanges();
                 }
             }
@@ -117,8 +115,7 @@ namespace OnlineJobPortal.Models
                 if (item.UserID == id && item.UserID != null)
                 {
                     Experience exp = entityObj.Experiences.First(x => x.UserID == id);
-                    System.Data.Entity.DbSet<Experience> cexp = entityObj.Experiences;
-                    cexp.Remove(exp);
+                    entityObj.Experiences.Remove(exp);
                     entityObj.SaveChanges();
                 }
             }
@@ -128,8 +125,7 @@ namespace OnlineJobPortal.Models
                 if (item.UserID == id && item.UserID != null)
                 {
                     Honour hon = entityObj.Honours.First(x => x.UserID == id);
-                    System.Data.Entity.DbSet<Honour> chon = entityObj.Honours;
-                    chon.Remove(hon);
+                    entityObj.Honours.Remove(hon);
                     entityObj.SaveChanges();
                 }
             }
@@ -139,8 +135,7 @@ namespace OnlineJobPortal.Models
                 if (item.UserID == id && item.UserID != null)
                 {
                     Language lang = entityObj.Languages.First(x => x.UserID == id);
-                    System.Data.Entity.DbSet<Language> clang = entityObj.Languages;
-                    clang.Remove(lang);
+                    entityObj.Languages.Remove(lang);
                     entityObj.SaveChanges();
                 }
             }
@@ -150,8 +145,7 @@ namespace OnlineJobPortal.Models
                 if (item.UserID == id && item.UserID != null)
                 {
                     Reference refer = entityObj.References.First(x => x.UserID == id);
-                    System.Data.Entity.DbSet<Reference> crefer = entityObj.References;
-                    crefer.Remove(refer);
+                    entityObj.References.Remove(refer);
                     entityObj.SaveChanges();
                 }
             }
@@ -161,8 +155,7 @@ namespace OnlineJobPortal.Models
                 if (item.UserID == id && item.UserID != null)
                 {
                     Skill skill = entityObj.Skills.First(x => x.UserID == id);
-                    System.Data.Entity.DbSet<Skill> cskill = entityObj.Skills;
-                    cskill.Remove(skill);
+                    entityObj.Skills.Remove(skill);
                     entityObj.SaveChanges();
                 }
             }
@@ -172,8 +165,7 @@ namespace OnlineJobPortal.Models
                 if (item.UserID == id && item.UserID != null)
                 {
                     TargetJob target = entityObj.TargetJobs.First(x => x.UserID == id);
-                    System.Data.Entity.DbSet<TargetJob> ctarget = entityObj.TargetJobs;
-                    ctarget.Remove(target);
+                    entityObj.TargetJobs.Remove(target);
                     entityObj.SaveChanges();
                 }
             }
@@ -183,8 +175,7 @@ namespace OnlineJobPortal.Models
                 if (item.UserID == id && item.UserID != null)
                 {
                     Project proj = entityObj.Projects.First(x => x.UserID == id);
-                    System.Data.Entity.DbSet<Project> cproj = entityObj.Projects;
-                    cproj.Remove(proj);
+                    entityObj.Projects.Remove(proj);
                     entityObj.SaveChanges();
                 }
             }
@@ -322,111 +313,93 @@ namespace OnlineJobPortal.Models
         //---------------------Update records(save methods)---------------
         public void UpdateInfo(PersonalInfo obj)
         {
-            System.Data.Entity.DbSet<PersonalInfo> cinfo = entityObj.PersonalInfoes;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         public void UpdateAcademic(Academic obj)
         {
-            System.Data.Entity.DbSet<Academic> cacad = entityObj.Academics;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         public void UpdateExperience(Experience obj)
         {
-            System.Data.Entity.DbSet<Experience> cexp = entityObj.Experiences;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         public void UpdateHonour(Honour obj)
         {
-            System.Data.Entity.DbSet<Honour> chon = entityObj.Honours;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         public void UpdateLanguage(Language obj)
         {
-            System.Data.Entity.DbSet<Language> clang = entityObj.Languages;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         public void UpdateProject(Project obj)
         {
-            System.Data.Entity.DbSet<Project> cproj =entityObj.Projects;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         public void UpdateReference(Reference obj)
         {
-            System.Data.Entity.DbSet<Reference> crefer = entityObj.References;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         public void UpdateSkills(Skill obj)
         {
-            System.Data.Entity.DbSet<Skill> cskill = entityObj.Skills;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         public void UpdateTargetJob(TargetJob obj)
         {
-            System.Data.Entity.DbSet<TargetJob> ctarget = entityObj.TargetJobs;
             entityObj.Entry(obj).State = EntityState.Modified;
             entityObj.SaveChanges();
         }
         //----------------------Add methods to insert new record----------
         public void AddInfo(PersonalInfo obj)
         {
-            System.Data.Entity.DbSet < PersonalInfo > cinfo = entityObj.PersonalInfoes;
-            cinfo.Add(obj);
+            entityObj.PersonalInfoes.Add(obj);
             entityObj.SaveChanges();
         }
         public void AddAcademic(Academic obj)
         {
-            System.Data.Entity.DbSet<Academic> cacad = entityObj.Academics;
-            cacad.Add(obj);
+            entityObj.Academics.Add(obj);
             entityObj.SaveChanges();
         }
         public void AddExperience(Experience obj)
         {
-            System.Data.Entity.DbSet<Experience> cexp = entityObj.Experiences;
-            cexp.Add(obj);
+            entityObj.Experiences.Add(obj);
             entityObj.SaveChanges();
         }
         public void AddHonour(Honour obj)
         {
-            System.Data.Entity.DbSet<Honour> chon = entityObj.Honours;
-            chon.Add(obj);
+            entityObj.Honours.Add(obj);
             entityObj.SaveChanges();
         }
         public void AddLanguage(Language obj)
         {
-            System.Data.Entity.DbSet<Language> clang = entityObj.Languages;
-            clang.Add(obj);
+            entityObj.Languages.Add(obj);
             entityObj.SaveChanges();
         }
         public void AddProject(Project obj)
         {
-            System.Data.Entity.DbSet<Project> cproj = entityObj.Projects;
-            cproj.Add(obj);
+            entityObj.Projects.Add(obj);
             entityObj.SaveChanges();
         }
         public void AddReference(Reference obj)
         {
-            System.Data.Entity.DbSet<Reference> crefer = entityObj.References;
-            crefer.Add(obj);
+            entityObj.References.Add(obj);
             entityObj.SaveChanges();
         }
         public void AddSkills(Skill obj)
         {
-            System.Data.Entity.DbSet<Skill> cskill = entityObj.Skills;
-            cskill.Add(obj);
+            entityObj.Skills.Add(obj);
             entityObj.SaveChanges();
         }
         public void AddTargetJob(TargetJob obj)
         {
-            System.Data.Entity.DbSet<TargetJob> ctarget = entityObj.TargetJobs;
-            ctarget.Add(obj);
+            entityObj.TargetJobs.Add(obj);
             entityObj.SaveChanges();
         }
     }
