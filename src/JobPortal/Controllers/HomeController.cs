@@ -29,10 +29,7 @@ namespace JobPortal.Controllers
         {
             
             var x = objEntities.Users.FirstOrDefault(u => u.Email == user.Email);
-            var username = user.Email;
-            var password = user.Password;
-
-            bool isValid = home.VerifyUser(username, password);
+            bool isValid = home.VerifyUser(user.Email, user.Password);
             if (isValid == true)
             {
                 Session.Add("email", user.Email);
@@ -58,8 +55,7 @@ namespace JobPortal.Controllers
             int i = 0;
             foreach (var y in x)
             {
-                var xx = y;
-                array[i] = xx;
+                array[i] = y;
                 i = i + 1;
             }
             return Json(array, JsonRequestBehavior.AllowGet);

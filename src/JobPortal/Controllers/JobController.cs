@@ -66,8 +66,7 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
              var email = Session["email"] ;
              if (email != null)
              {
-                 var id = Session["userid"];
-                 int ID = (int)id;
+                 int ID = (int)Session["userid"];
                  ViewBag.jobsData = job.SearchByID(ID);
                  return View();
              }
@@ -90,8 +89,7 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
             var email = Session["email"]; 
             if (email != null)
             {
-                var id = Session["userid"];
-                int ID = (int)id;
+                int ID = (int)Session["userid"];
                 ViewBag.jobsData = job.SearchByID(ID);
                 return View();
             }

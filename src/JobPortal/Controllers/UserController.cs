@@ -151,13 +151,10 @@ namespace JobPortal.Controllers
             //Checking If Session is not null
             if (SessionCheck != null)
             {
-                string JobId = Request["ID"];
                 ApplyforJob ap = new ApplyforJob();
-                ap.JobID = Convert.ToInt32(JobId);
+                ap.JobID = Convert.ToInt32(Request["ID"]);
 
-                var UserId = Session["userid"];
-                int id = (int)UserId;
-                ap.UserID = id;
+                ap.UserID = (int)Session["userid"];
                 ap.Status = "Pending";
                 user.ApplyForJob(ap);
                 return View("ApplyResult");

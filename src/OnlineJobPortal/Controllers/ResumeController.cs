@@ -53,8 +53,7 @@ namespace OnlineJobPortal.Controllers
 
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
 
                 ViewBag.InfoData = resume.SearchByInfoID(userid);
                 ViewBag.AcdmyData = resume.SearchByAcademicsID(userid);
@@ -82,8 +81,7 @@ namespace OnlineJobPortal.Controllers
             if (email != null)
             {
 
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
 
                 ViewBag.InfoData = resume.SearchByInfoID(userid);
                 ViewBag.AcdmyData = resume.SearchByAcademicsID(userid);
@@ -113,8 +111,7 @@ namespace OnlineJobPortal.Controllers
 
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
 
                 if (id == userid)
                 {
@@ -135,8 +132,7 @@ namespace OnlineJobPortal.Controllers
             if (email != null)
             {
 
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
 
                 ViewBag.gender = null;
                 ViewBag.martial = null;
@@ -166,8 +162,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
 
                 for (int i = 0; i < Request.Files.Count; i++)
@@ -208,8 +203,7 @@ namespace OnlineJobPortal.Controllers
             if (email != null)
             {
 
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
 
                 ViewBag.Degree_Level = null;
                 ViewBag.Province = null;
@@ -236,8 +230,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
                 if (acdmy.UserID == userId)
                 {
@@ -262,8 +255,7 @@ namespace OnlineJobPortal.Controllers
             if (email != null)
             {
 
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
 
                 ViewBag.Province = null;
                 ViewBag.Country = null;
@@ -288,8 +280,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
                 if (exp.UserID == userId)
                 {
@@ -314,8 +305,7 @@ namespace OnlineJobPortal.Controllers
             if (email != null)
             {
 
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
 
                 ViewBag.Province = null;
                 ViewBag.Country = null;
@@ -341,8 +331,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
                 if (project.UserID == userId)
                 {
@@ -368,8 +357,7 @@ namespace OnlineJobPortal.Controllers
             {
 
 
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
                 ViewBag.Language1 = null;
                 ViewBag.ProficiencyLevel = null;
                 Language lang = resume.SearchByLanguage(userid);
@@ -390,8 +378,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
                 if (lang.UserID == userId)
                 {
@@ -417,8 +404,7 @@ namespace OnlineJobPortal.Controllers
             if (email != null)
             {
 
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
                 ViewBag.LastUsed = null;
                 ViewBag.Level = null;
                 ViewBag.Experience = null;
@@ -441,8 +427,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
                 if (skill.UserID == userId)
                 {
@@ -466,8 +451,7 @@ namespace OnlineJobPortal.Controllers
 
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
 
                 ViewBag.Country = null;
                 ViewBag.City = null;
@@ -493,8 +477,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
                 if (refer.UserID == userId)
                 {
@@ -520,8 +503,7 @@ namespace OnlineJobPortal.Controllers
 
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
                 ViewBag.Country = null;
                 ViewBag.City = null;
                 ViewBag.Province = null;
@@ -546,8 +528,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
                 if (honour.UserID == userId)
                 {
@@ -572,8 +553,7 @@ namespace OnlineJobPortal.Controllers
 
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userid = ID;
+                int userid = (int)Session["userid"];
                 TargetJob info = resume.SearchByTargetJob(userid);
                 if (info != null)
                 {
@@ -589,8 +569,7 @@ namespace OnlineJobPortal.Controllers
             dynamic email = Session["email"];
             if (email != null)
             {
-                dynamic ID = Session["userid"];
-                int userId = ID;
+                int userId = (int)Session["userid"];
 
                 if (tjob.UserID == userId)
                 {
