@@ -77,8 +77,8 @@ namespace JobPortal.Controllers
         {
              
             var email = Request["Email"];
-            var x = objEntities.Users.Where(j => j.Email == email).FirstOrDefault();
-            if (x == null)
+            var existing = objEntities.Users.Where(j => j.Email == email).FirstOrDefault();
+            if (existing == null)
             {
                 return Json(true, JsonRequestBehavior.AllowGet);
 

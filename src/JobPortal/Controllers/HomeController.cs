@@ -28,18 +28,18 @@ namespace JobPortal.Controllers
         public ActionResult VerifyUser(User user)
         {
             
-            var x = objEntities.Users.FirstOrDefault(u => u.Email == user.Email);
+            var storedUser = objEntities.Users.FirstOrDefault(u => u.Email == user.Email);
             bool isValid = home.VerifyUser(user.Email, user.Password);
             if (isValid == true)
             {
                 Session.Add("email", user.Email);
-                Session.Add("userid", x.UserId);
-                Session.Add("name", x.Name);
+                Session.Add("userid", storedUser.UserId);
+                Session.Add("name", storedUser.Name);
             }
             
-            if (isValid == true && (x.Type).Equals("User"))
+            if (isValid == true && storedUser.Type.Equals("User"))
                  return RedirectToAction("Home", "User");
-            else if (isValid == true && (x.Type).Equals("Company"))
+            else if (isValid == true && storedUser.Type.Equals("Company"))
                 return View("~/Views/Job/Home.cshtml");
             else
                 return View("Index");
@@ -49,27 +49,27 @@ namespace JobPortal.Controllers
         public JsonResult Search(string search)
         {
             objEntities.Configuration.ProxyCreationEnabled = false;
-            var x = objEntities.Jobs.Where(j => j.JobName.Contains(search));
-            var list = x.ToList();
+            var jobs = objEntities.Jobs.Where(j => j.JobName.Contains(search));
+            var list = jobs.ToList();
             var array = new Job[list.Count()];
             int i = 0;
-            foreach (var y in x)
+            foreach (var job in jobs)
             {
-                array[i] = y;
+                array[i] = job;
                 i = i + 1;
             }
             return Json(array, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Search1()
         {
-            var xx= Session["email"];
-            if (xx!=null)
+            var email= Session["email"];
+            if (email!=null)
             {
                 string search = Request["search"];
-                var x = objEntities.Jobs.Where(j => j.JobName.Contains(search));
-                ViewBag.x = x.ToList();
+                var jobs = objEntities.Jobs.Where(j => j.JobName.Contains(search));
+                ViewBag.jobsData = jobs.ToList();
                 
-                if (((List<Job>)ViewBag.x).Count != 0)
+                if (((List<Job>)ViewBag.jobsData).Count != 0)
                     return View("ViewAll");
                 else
                     return View("NoSearch");
@@ -88,10 +88,10 @@ namespace JobPortal.Controllers
         }
         public ActionResult Categories()
         {
-            var  x = Session["email"];
-            if (x != null)
+            var  email = Session["email"];
+            if (email != null)
             {
-                ViewBag.email = x;
+                ViewBag.email = email;
                ViewBag.userid = Session["userid"];
                 return View();
             }
@@ -111,10 +111,10 @@ namespace JobPortal.Controllers
         }
         public ActionResult Gallery()
         {
-            var x = Session["email"];
-            if (x != null)
+            var email = Session["email"];
+            if (email != null)
             {
-                ViewBag.X = objEntities.Galleries.ToList();
+                ViewBag.images = objEntities.Galleries.ToList();
                 return View();
             }
              

@@ -2,15 +2,15 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
 {
     public class JobController : Controller
     {
-        private IJobRepository job;
+        private IJobRepository jobs;
         JobPortalEntities7 objEntities = new JobPortalEntities7();
         public JobController()
         {
 
         }
-        public JobController(IJobRepository job)
+        public JobController(IJobRepository jobs)
         {
-            this.job = job;
+            this.jobs = jobs;
         }
 
         public ActionResult Home()
@@ -35,31 +35,31 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
 
         }
         [HttpPost]
-        public ActionResult SaveJob(Job jobb)
+        public ActionResult SaveJob(Job job)
         {
             if (Session["email"] == null)
             {
                 return View("~/Views/Home/Index.cshtml");
             }
             int id = (int)Session["userid"];
-            jobb.CompanyID = id;
-            jobb.CompanyName = Session["name"].ToString();
-            job.SaveJob(jobb);
+            job.CompanyID = id;
+            job.CompanyName = Session["name"].ToString();
+            jobs.SaveJob(job);
             return RedirectToAction("Home");
         }
         public ActionResult EditJob(int id =0)
         {
-            Job job1 = job.Find_Job_id(id);
-            if (job1 == null)
+            Job job = jobs.Find_Job_id(id);
+            if (job == null)
             {
                 return HttpNotFound();
             }
-            ViewBag.category = job1.JobCategory;
-            ViewBag.type = job1.JobType;
-            ViewBag.shift = job1.Shift_Timings;
-            ViewBag.qualifi = job1.Req_Qualification;
-            ViewBag.experi = job1.Req_Experience;
-            return View(job1);
+            ViewBag.category = job.JobCategory;
+            ViewBag.type = job.JobType;
+            ViewBag.shift = job.Shift_Timings;
+            ViewBag.qualifi = job.Req_Qualification;
+            ViewBag.experi = job.Req_Experience;
+            return View(job);
         }
          public ActionResult EditJob1()
          {
@@ -67,7 +67,7 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
              if (email != null)
              {
                  int ID = (int)Session["userid"];
-                 ViewBag.jobsData = job.SearchByID(ID);
+                 ViewBag.jobsData = jobs.SearchByID(ID);
                  return View();
              }
              return View("~/Views/Home/Index.cshtml");
@@ -78,7 +78,7 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
             if (OwnsJob(j.JobID))
             {
                 j.CompanyID = (int)Session["userid"];
-                job.UpdateJob(j);
+                jobs.UpdateJob(j);
             }
             return RedirectToAction("Home");
         }
@@ -90,7 +90,7 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
             if (email != null)
             {
                 int ID = (int)Session["userid"];
-                ViewBag.jobsData = job.SearchByID(ID);
+                ViewBag.jobsData = jobs.SearchByID(ID);
                 return View();
             }
             return View("~/Views/Home/Index.cshtml");
@@ -100,7 +100,7 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
         {
             if (OwnsJob(id))
             {
-                job.DeleteJob(id);
+                jobs.DeleteJob(id);
             }
             return RedirectToAction("Home");
         }
