@@ -10,8 +10,7 @@ namespace OnlineJobPortal.Models
 
         public List<Job> Jobslist()
         {
-            var jobsData = entityObj.Jobs.ToList();
-            return jobsData;
+            return entityObj.Jobs.ToList();
         }
         public void SaveJob(Job job)
         {
@@ -21,8 +20,7 @@ namespace OnlineJobPortal.Models
 
         public Job Find_Job_id(int id)
         {
-            var jobs = entityObj.Jobs.Find(id);
-            return jobs;
+            return entityObj.Jobs.Find(id);
         }
 
         public List<Job> SearchByID(int id)

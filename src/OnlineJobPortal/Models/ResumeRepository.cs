@@ -20,9 +20,7 @@ namespace OnlineJobPortal.Models
         //---------------------------All search methods---------------------
         public List<PersonalInfo> SearchByInfoID( int userid)
         {
-            var obj = entityObj.PersonalInfoes.Where(j => j.UserId == userid);
-            List<PersonalInfo> info = obj.ToList();
-            return info;
+            return entityObj.PersonalInfoes.Where(j => j.UserId == userid).ToList();
         }
         /// <summary>
         /// The list is empty when the user has no rows. Rows with a null UserID never match an int
@@ -30,51 +28,35 @@ namespace OnlineJobPortal.Models
         /// </summary>
         public List<Academic> SearchByAcademicsID(int userid)
         {
-            var obj = entityObj.Academics.Where(j => j.UserID == userid);
-            List<Academic> acad = obj.ToList();
-            return acad;
+            return entityObj.Academics.Where(j => j.UserID == userid).ToList();
         }
         public List<Experience> SearchByExperienceID(int userid)
         {
-            var obj = entityObj.Experiences.Where(j => j.UserID == userid);
-            List<Experience> exp = obj.ToList();
-            return exp;
+            return entityObj.Experiences.Where(j => j.UserID == userid).ToList();
         }
         public List<Honour> SearchByHonourID(int userid)
         {
-            var obj = entityObj.Honours.Where(j => j.UserID == userid);
-            List<Honour> hon = obj.ToList();
-            return hon;
+            return entityObj.Honours.Where(j => j.UserID == userid).ToList();
         }
         public List<Language> SearchByLanguageID(int userid)
         {
-            var obj = entityObj.Languages.Where(j => j.UserID == userid);
-            List<Language> lang = obj.ToList();
-            return lang;
+            return entityObj.Languages.Where(j => j.UserID == userid).ToList();
         }
         public List<Project> SearchByProjectID(int userid)
         {
-            var obj = entityObj.Projects.Where(j => j.UserID == userid);
-            List<Project> proj = obj.ToList();
-            return proj;
+            return entityObj.Projects.Where(j => j.UserID == userid).ToList();
         }
         public List<Reference> SearchByReferenceID(int userid)
         {
-            var obj = entityObj.References.Where(j => j.UserID == userid);
-            List<Reference> refer = obj.ToList();
-            return refer;
+            return entityObj.References.Where(j => j.UserID == userid).ToList();
         }
         public List<Skill> SearchBySkillsID(int userid)
         {
-            var obj = entityObj.Skills.Where(j => j.UserID == userid);
-            List<Skill> skill = obj.ToList();
-            return skill;
+            return entityObj.Skills.Where(j => j.UserID == userid).ToList();
         }
         public List<TargetJob> SearchByTargetJobID(int userid)
         {
-            var obj = entityObj.TargetJobs.Where(j => j.UserID == userid);
-            List<TargetJob> target = obj.ToList();
-            return target;
+            return entityObj.TargetJobs.Where(j => j.UserID == userid).ToList();
         }
         // all delete by id methods
         public void DeleteResume(int id)
