@@ -53,7 +53,7 @@ namespace JobPortal.Controllers
             var list = jobs.ToList();
             var array = new Job[list.Count()];
             int i = 0;
-            foreach (var job in jobs)
+            foreach (var job in list)
             {
                 array[i] = job;
                 i = i + 1;
