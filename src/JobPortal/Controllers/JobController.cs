@@ -41,8 +41,7 @@ using System;using System.Collections.Generic;using System.Linq;using System.Web
             {
                 return View("~/Views/Home/Index.cshtml");
             }
-            int id = (int)Session["userid"];
-            job.CompanyID = id;
+            job.CompanyID = (int)Session["userid"];
             job.CompanyName = Session["name"].ToString();
             jobs.SaveJob(job);
             return RedirectToAction("Home");
